@@ -59,7 +59,7 @@ public class Settings : MonoBehaviour
 		
 		sahneNo = SahneNoBul();
 	
-		toplamMermi = BolumMermiSayisi[PlayerPrefs.GetInt("secilenSilah")];
+		toplamMermi = BolumMermiSayisi[sahneNo];
 		
 		mevcutMermi = toplamMermi;
 		
@@ -164,8 +164,6 @@ public class Settings : MonoBehaviour
 	public void BasardinBTN()
 	{
 		kontrolPNL.SetActive(false);
-		
-		kalanSure = 35;
 		
 		if(kalanSure > 0 && kalanSure < basariSaniye[0])
 		{
