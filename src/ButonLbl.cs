@@ -48,6 +48,8 @@ public class ButonLbl : MonoBehaviour
 	//Facebook paylaþ
 	void FacePaylas()
 	{
+		fP = PlayerPrefs.GetInt("facePaylas");
+		
 		if (fP != 1)
 		{
 			Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.ixnevio.wildhunter");
@@ -62,6 +64,8 @@ public class ButonLbl : MonoBehaviour
 	//Twitter paylaþ
 	public void TwitPaylas()
 	{
+		tP = PlayerPrefs.GetInt("tweetPaylas");
+		
 		if (tP != 1)
 		{
 			Application.OpenURL("http://twitter.com/home?status=https://play.google.com/store/apps/details?id=com.ixnevio.wildhunter");
