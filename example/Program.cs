@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 
-// The host: lays out the scenes and the Resources prefabs as the Unity editor would, and plays the game from typed lines.
+// The host: lays out the scenes and prefabs, and plays the game from typed lines.
 public static class Program
 {
 	public static void Main(string[] args)

@@ -1,6 +1,5 @@
 // Stand-in for the NGUI UI kit: UILabel, UICamera.currentTouch and Localization, which reads Resources/Localization.txt beside the program.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;

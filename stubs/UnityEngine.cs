@@ -24,7 +24,6 @@ namespace UnityEngine
 		{
 			objects.Clear();
 			coroutines.Clear();
-			destroyed.Clear();
 			nextLevel = null;
 			Application.loadedLevelName = level;
 			builder(level);
