@@ -285,6 +285,7 @@ public class Settings : MonoBehaviour
 		PlayerPrefs.SetInt("totalXP", totalXP);
 		
 		curXp += satFiy1;
+		trnsArt = 0;
 		artiXPLBL.enabled = true;
 		
 		artiXPLBL.text = "+"+satFiy1+"xP";

@@ -1,4 +1,4 @@
-// Stand-in for the NGUI UI kit: UILabel, UICamera.currentTouch and Localization, which reads Resources/Localization.txt beside the program.
+// Stand-in for the NGUI UI kit: UILabel, UICamera.currentTouch (none outside a touch) and Localization, which reads Resources/Localization.txt beside the program.
 using System;
 using System.IO;
 using System.Linq;
@@ -17,7 +17,7 @@ public static class UICamera
 		public Vector2 delta;
 	}
 
-	public static MouseOrTouch currentTouch = new MouseOrTouch();
+	public static MouseOrTouch currentTouch;
 }
 
 public static class Localization
