@@ -95,9 +95,9 @@ public class Settings : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		
-		GameObject Durbun0 = Resources.Load("Durbun_PRF_" + secDurInt) as GameObject;
+		GameObject durbunPRF = Resources.Load("Durbun_PRF_" + secDurInt) as GameObject;
 
-		Durbun = Instantiate(Durbun0, transform.position, Quaternion.identity) as GameObject;
+		Durbun = Instantiate(durbunPRF, transform.position, Quaternion.identity) as GameObject;
 		
 		Transform durbunYeri = GameObject.FindGameObjectWithTag("durbunYeriTAG").transform;
 		Vector3 drbYrRot = durbunYeri.rotation.eulerAngles;
@@ -254,47 +254,42 @@ public class Settings : MonoBehaviour
 		}
 	}
 	#region SahneNo
-	int sA;
-	
 	private int SahneNoBul()
 	{
-		
-		sA = PlayerPrefs.GetInt("secilenMekan");
-		
-		return sA;
+		return PlayerPrefs.GetInt("secilenMekan");
 	}
 	#endregion
 	#endregion
 	#region ArtiXP
-	int satFiy1;
+	int eklenecekXp;
 	float trnsArt;
 	int totalXP;
 	
 	int curXp;
 	
-	public void ArtixPlBL(int satFiy0)
+	public void ArtixPlBL(int gelenXp)
 	{
-		satFiy1 = satFiy0;
+		eklenecekXp = gelenXp;
 		StartCoroutine("ArtixPlBLiE");
 	}
 	
 	IEnumerator ArtixPlBLiE()
 	{
 		totalXP = PlayerPrefs.GetInt("totalXP");
-		totalXP+=satFiy1;
+		totalXP+=eklenecekXp;
 		PlayerPrefs.SetInt("totalXP", totalXP);
 		
-		curXp += satFiy1;
+		curXp += eklenecekXp;
 		trnsArt = 0;
 		artiXPLBL.enabled = true;
 		
-		artiXPLBL.text = "+"+satFiy1+"xP";
+		artiXPLBL.text = "+"+eklenecekXp+"xP";
 		
 		while (true)
 		{
 			Vector3 aXP = artiXPLBL.transform.localPosition;
 		
-			float mes = Vector3.Distance(artiXPLBL.transform.localPosition, totalxPLBL.transform.localPosition);
+			float mesafe = Vector3.Distance(artiXPLBL.transform.localPosition, totalxPLBL.transform.localPosition);
 			
 			trnsArt += 0.03f;
 		
@@ -303,7 +298,7 @@ public class Settings : MonoBehaviour
 			artiXPLBL.transform.localPosition = Vector3.Lerp(aXP, totalxPLBL.transform.localPosition, Time.deltaTime*3);
 			yield return new WaitForSeconds(Time.deltaTime);
 			
-			if(mes < 5)
+			if(mesafe < 5)
 			{
 				totalxPLBL.text = curXp + " xP";
 				artiXPLBL.enabled = false;
