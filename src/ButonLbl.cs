@@ -57,7 +57,7 @@ public class ButonLbl : MonoBehaviour
 			PlayerPrefs.SetInt("facePaylas", 1);
 			faceBTN.SetActive(false);
 			
-			StartCoroutine("BinXp");
+			StartCoroutine("BesYuzXp");
 		}
 	}
 	
@@ -73,11 +73,11 @@ public class ButonLbl : MonoBehaviour
 			PlayerPrefs.SetInt("tweetPaylas", 1);
 			tweetBTN.SetActive(false);
 			
-			StartCoroutine("BinXp");
+			StartCoroutine("BesYuzXp");
 		}
 	}
 	
-	IEnumerator BinXp()
+	IEnumerator BesYuzXp()
 	{
 		yield return new WaitForSeconds(1);
 		

@@ -173,7 +173,7 @@ public class Satinalma : MonoBehaviour
 			PlayerPrefs.SetInt("facePaylas", 1);
 			faceBTN.SetActive(false);
 			
-			StartCoroutine("BinXp");
+			StartCoroutine("BesYuzXp");
 		}
 	}
 	
@@ -189,11 +189,11 @@ public class Satinalma : MonoBehaviour
 			PlayerPrefs.SetInt("tweetPaylas", 1);
 			tweetBTN.SetActive(false);
 			
-			StartCoroutine("BinXp");
+			StartCoroutine("BesYuzXp");
 		}
 	}
 	
-	IEnumerator BinXp()
+	IEnumerator BesYuzXp()
 	{
 		yield return new WaitForSeconds(1);
 		
