@@ -45,7 +45,7 @@ public class ButonLbl : MonoBehaviour
 		}
 	}
 	
-	//Facebook paylaþ
+	//Facebook paylaş
 	void FacePaylas()
 	{
 		fP = PlayerPrefs.GetInt("facePaylas");
@@ -61,7 +61,7 @@ public class ButonLbl : MonoBehaviour
 		}
 	}
 	
-	//Twitter paylaþ
+	//Twitter paylaş
 	public void TwitPaylas()
 	{
 		tP = PlayerPrefs.GetInt("tweetPaylas");

@@ -161,7 +161,7 @@ public class Satinalma : MonoBehaviour
 		Application.LoadLevelAsync(levelName);
     }
     
-    //Facebook paylaþ
+    //Facebook paylaş
 	void FacePaylas()
 	{
 		fP = PlayerPrefs.GetInt("facePaylas");
@@ -177,7 +177,7 @@ public class Satinalma : MonoBehaviour
 		}
 	}
 	
-	//Twitter paylaþ
+	//Twitter paylaş
 	public void TwitPaylas()
 	{
 		tP = PlayerPrefs.GetInt("tweetPaylas");
