@@ -15,10 +15,10 @@ public class PlayerANA : MonoBehaviour
 		yksArs = new Vector2(1,10);
 		yanArs = new Vector2(-30,30);
 		
-		float rY = Random.Range(-40,40);
+		float rX = Random.Range(-40,40);
 		float yT = Random.Range(10,20);
 		float rZ = Random.Range(-70,-90);
-		playerAltCLD.position = new Vector3(rY,yT,rZ);
+		playerAltCLD.position = new Vector3(rX,yT,rZ);
 		StartCoroutine("PlayerIE");
 	}
 	
